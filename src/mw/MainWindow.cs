@@ -44,7 +44,9 @@ namespace mw
             fs = new System.IO.FileStream("mw.xaml", System.IO.FileMode.Open);
             // Load the tree
             rootElement = (DependencyObject)XamlReader.Load(fs);
-            // The markup stream stays open here and is kept in the public fs field.
+            // The stream is closed once the tree has been loaded, because the elements are already
+            // built.
+            fs.Close();
             NowNoteContent = (System.Windows.Controls.TextBox)LogicalTreeHelper.FindLogicalNode(rootElement, "NowNoteContent");
             id = 0;
             Notes = new List<string>();
@@ -106,7 +108,7 @@ namespace mw
 
         void DropNote_btn_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            if (NotesList.Items.Count > 0 && id >= 0)
+            if (NotesList.Items.Count > 0 && NotesList.SelectedIndex >= 0)
             {
                 // The index is read from the current selection, because id may no longer point at
                 // it.
