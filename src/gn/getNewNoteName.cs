@@ -85,15 +85,12 @@ namespace gn
 
         public string getNewName()
         {
-            bool any_bool_expression = true;
-            string ret_name = "";
             // Both checks are needed: closing with the window frame leaves wasCreate false even
             // when the text is filled in.
-            if (wasCreate && any_bool_expression && NoteName.Text != "")
-                ret_name = name;
+            if (wasCreate && NoteName.Text != "")
+                return name;
             else
-                ret_name = string.Empty;
-            return ret_name;
+                return string.Empty;
         }
     }
 }

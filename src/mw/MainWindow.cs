@@ -65,11 +65,9 @@ namespace mw
         /// </summary>
         internal string getNewName(string def_name = "Заметка")
         {
-            string name = "";
             gn.getNewNoteName ngnn = new gn.getNewNoteName(def_name);
             ngnn.ShowDialog();
-            name = ngnn.getNewName();
-            return name;
+            return ngnn.getNewName();
         }
 
         void ListBoxItem_Selected(object sender, System.Windows.RoutedEventArgs e)
@@ -188,10 +186,8 @@ namespace mw
             bool? result = dlg.ShowDialog();
             if (result == true)
             {
-                string FileName = "";
-                string line = "";
-                System.IO.StreamReader f_in = new System.IO.StreamReader(FileName = dlg.FileName);
-                line = f_in.ReadToEnd();
+                System.IO.StreamReader f_in = new System.IO.StreamReader(dlg.FileName);
+                string line = f_in.ReadToEnd();
                 // Loaded text replaces the editor content, and through TextChanged it also
                 // replaces the selected note's text.
                 NowNoteContent.Text = line;
