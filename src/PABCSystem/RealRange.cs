@@ -17,9 +17,7 @@ namespace PABCSystem
 		protected internal RealRange() { }
 		public override string ToString()
 		{
-			String r = "";
-			r = String.Format("{0}..{1}", l, h);
-			return r;
+			return String.Format("{0}..{1}", l, h);
 		}
 
 		/// <summary>
@@ -29,7 +27,7 @@ namespace PABCSystem
 		public override bool Equals(object o)
 		{
 			var op = (RealRange)o;
-			return (l != op.l || h != op.h) ? false : true;
+			return l == op.l && h == op.h;
 		}
 
 		public override int GetHashCode()

@@ -17,8 +17,7 @@ namespace __RedirectIOMode
             // newline is read.
             if (!__RedirectIOMode_implementation______.__RedirectIOMode_implementation______.ReadlnSignalSended)
                 __RedirectIOMode_implementation______.__RedirectIOMode_implementation______.SendReadlnRequest();
-            int symb = base.peek();
-            return symb;
+            return base.peek();
         }
 
         public override char read_symbol()
@@ -35,7 +34,6 @@ namespace __RedirectIOMode
 
         public override string ReadLine()
         {
-            String s = "";
             if (!__RedirectIOMode_implementation______.__RedirectIOMode_implementation______.ReadlnSignalSended)
                 __RedirectIOMode_implementation______.__RedirectIOMode_implementation______.SendReadlnRequest();
             String sym = base.ReadLine();
@@ -43,8 +41,7 @@ namespace __RedirectIOMode
             // recorded as a newline.
             __RedirectIOMode_implementation______.__RedirectIOMode_implementation______.ReadlnSignalSended = false;
             __RedirectIOMode_implementation______.__RedirectIOMode_implementation______.LastReadSymbol = '\n';
-            s = sym;
-            return s;
+            return sym;
         }
     }
 }
